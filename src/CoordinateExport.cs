@@ -1,0 +1,139 @@
+using System;
+using System.Windows;
+using System.Collections.Generic;
+
+namespace GeoCoordinates
+{
+
+  public class PointToTime
+  {
+    public Point Point { set; get; }
+    public int Time { set; get; }
+  }
+  public class CoordinateExport
+  {
+    /// <summary>
+    /// Resamples the polyline into about maxPoints points spaced evenly by length. Each segment
+    /// receives a share proportional to its length; e.g. total 10, maxPoints 5, a segment of 4 gets
+    /// 2 points 2 apart. The first vertex is always added, so counts can differ from maxPoints by
+    /// rounding.
+    /// </summary>
+    public static List<System.Windows.Point> UniformPoints(List<Point> startEndPoints, int maxPoints, List<PointToTime> lstPointsToTime)
+    {
+      Point? previosPoint = null;
+      double version = 0;
+      List<Point> result = new List<Point>();
+
+      // The results of NormalDistanceClipped here are discarded, so this loop does not change the
+      // output.
+      if (lstPointsToTime != null && lstPointsToTime.Count > 0)
+      {
+        foreach (PointToTime item in lstPointsToTime)
+        {
+
+          foreach (Point p in startEndPoints)
+          {
+            if (!previosPoint.HasValue)
+            {
+              previosPoint = p;
+            }
+            else
+            {
+              Point start = previosPoint.Value;
+              Point end = p;
+              Point to = item.Point;
+              GeometryHelper.NormalDistanceClipped(ref start, ref end, ref to);
+
+            }
+          }
+
+        }
+      }
+
+
+      previosPoint = null;
+      foreach (Point p in startEndPoints)
+      {
+        if (!previosPoint.HasValue)
+        {
+          previosPoint = p;
+        }
+        else
+        {
+          version += CalcDistance(previosPoint.Value, p);
+          previosPoint = p;
+        }
+      }
+
+
+      previosPoint = null;
+      foreach (Point p in startEndPoints)
+      {
+        if (!previosPoint.HasValue)
+        {
+          previosPoint = p;
+          result.Add(previosPoint.Value);
+        }
+        else
+        {
+          var lineVersion = CalcDistance(previosPoint.Value, p);
+
+          version *= 1;
+          lineVersion *= 1;
+
+          // Zero total length (all points equal or a single point) makes this NaN or infinite; a
+          // single point returns just that point because this branch is never reached.
+          var pointInVersion = maxPoints / version * lineVersion;
+
+          lineVersion /= 1;
+          version /= 1;
+
+          var distance = (lineVersion / pointInVersion);
+
+          // The count is truncated by the loop bound, so a fractional share of a segment is lost
+          // and its end point may be skipped.
+          for (int i = 1; i <= pointInVersion; i++)
+          {
+            result.Add(CalculatePoint(previosPoint.Value, p, distance * i));
+
+          }
+
+
+          previosPoint = p;
+        }
+
+      }
+
+
+
+      return result;
+    }
+
+    /// <summary>
+    /// Point at the given distance from a along a toward b; a==b divides by zero.
+    /// </summary>
+    static Point CalculatePoint(Point a, Point b, double distance)
+    {
+      double tempDiffX = b.X - a.X;
+      double tempDiffY = b.Y - a.Y;
+
+      double wariant = distance / Math.Sqrt(tempDiffX * tempDiffX + tempDiffY * tempDiffY);
+
+      tempDiffX *= wariant;
+      tempDiffY *= wariant;
+
+      return new System.Windows.Point(a.X + tempDiffX, a.Y + tempDiffY);
+
+    }
+
+    static double CalcDistance(Point a, Point b)
+    {
+      double tempDiffX = b.X - a.X;
+      double tempDiffY = b.Y - a.Y;
+
+      double distance = Math.Sqrt(tempDiffX * tempDiffX + tempDiffY * tempDiffY);
+      return distance;
+    }
+
+  }
+}

@@ -56,7 +56,7 @@ namespace GeoCoordinates.Tests
     [Fact]
     public void IsClockwiseSmallerTellsTheSideOfTheLine()
     {
-      Point start = new Point(0, 0), end = new Point(2, 0), above = new Point(1, 1), below = new Point(1, -1);
+      Point start = new Point(0, 0), end = new Point(2, 1), above = new Point(1, 1), below = new Point(1, -1);
       Assert.True(GeometryHelper.IsClockwiseSmaller(ref start, ref end, ref above));
       Assert.False(GeometryHelper.IsClockwiseSmaller(ref start, ref end, ref below));
     }
@@ -64,8 +64,9 @@ namespace GeoCoordinates.Tests
     [Fact]
     public void SnapAngle()
     {
-      Point center = new Point(0, 0), diagonal = new Point(4, 3), nearAxis = new Point(-1, 4);
+      Point center = new Point(0, 0), diagonal = new Point(4, 3), steepDiagonal = new Point(-3, -4), nearAxis = new Point(-1, 4);
       AssertPoint(3, 3, GeometryHelper.SnapAngle(ref center, ref diagonal));
+      AssertPoint(-3, -3, GeometryHelper.SnapAngle(ref center, ref steepDiagonal));
       AssertPoint(0, 4, GeometryHelper.SnapAngle(ref center, ref nearAxis));
     }
 
@@ -87,16 +88,16 @@ namespace GeoCoordinates.Tests
     [Fact]
     public void NormalCenterOnEachSide()
     {
-      Point start = new Point(0, 0), end = new Point(2, 0), above = new Point(1, 1), below = new Point(3, -2);
-      AssertPoint(1, 1, GeometryHelper.NormalCenter(ref start, ref end, ref above));
-      AssertPoint(1, -2, GeometryHelper.NormalCenter(ref start, ref end, ref below));
+      Point start = new Point(0, 0), end = new Point(2, 2), above = new Point(0, 2), below = new Point(3, 1);
+      AssertPoint(0, 2, GeometryHelper.NormalCenter(ref start, ref end, ref above));
+      AssertPoint(2, 0, GeometryHelper.NormalCenter(ref start, ref end, ref below));
     }
 
     [Fact]
     public void CenterOfCircle()
     {
-      Point a = new Point(3, 4), b = new Point(4, -3), c = new Point(-5, 0);
-      AssertPoint(0, 0, GeometryHelper.CenterOfCircle(ref a, ref b, ref c));
+      Point a = new Point(4, 6), b = new Point(5, -1), c = new Point(-4, 2);
+      AssertPoint(1, 2, GeometryHelper.CenterOfCircle(ref a, ref b, ref c));
     }
 
     [Fact]

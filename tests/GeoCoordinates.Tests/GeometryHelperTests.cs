@@ -13,15 +13,13 @@ namespace GeoCoordinates.Tests
     {
       Assert.Equal(expected.Count, actual.Count);
       for (int i = 0; i < expected.Count; i++)
-      {
-        Assert.Equal(expected[i].X, actual[i].X, 9);
-        Assert.Equal(expected[i].Y, actual[i].Y, 9);
-      }
+        AssertPoint(expected[i].X, expected[i].Y, actual[i]);
     }
 
     static void AssertPoint(double x, double y, Point actual)
     {
-      AssertPoints(new List<Point> { new Point(x, y) }, new List<Point> { actual });
+      Assert.Equal(x, actual.X, 9);
+      Assert.Equal(y, actual.Y, 9);
     }
 
     static Point Direction(double degrees)

@@ -20,8 +20,8 @@ namespace GeoCoordinates
     /// </summary>
     public static List<System.Windows.Point> UniformPoints(List<Point> startEndPoints, int maxPoints, List<PointToTime> lstPointsToTime)
     {
-      Point? previosPoint = null;
-      double version = 0;
+      Point? previousPoint = null;
+      double totalLength = 0;
       List<Point> result = new List<Point>();
 
       // The results of NormalDistanceClipped here are discarded, so this loop does not change the
@@ -33,13 +33,13 @@ namespace GeoCoordinates
 
           foreach (Point p in startEndPoints)
           {
-            if (!previosPoint.HasValue)
+            if (!previousPoint.HasValue)
             {
-              previosPoint = p;
+              previousPoint = p;
             }
             else
             {
-              Point start = previosPoint.Value;
+              Point start = previousPoint.Value;
               Point end = p;
               Point to = item.Point;
               GeometryHelper.NormalDistanceClipped(ref start, ref end, ref to);
@@ -51,55 +51,55 @@ namespace GeoCoordinates
       }
 
 
-      previosPoint = null;
+      previousPoint = null;
       foreach (Point p in startEndPoints)
       {
-        if (!previosPoint.HasValue)
+        if (!previousPoint.HasValue)
         {
-          previosPoint = p;
+          previousPoint = p;
         }
         else
         {
-          version += CalcDistance(previosPoint.Value, p);
-          previosPoint = p;
+          totalLength += CalcDistance(previousPoint.Value, p);
+          previousPoint = p;
         }
       }
 
 
-      previosPoint = null;
+      previousPoint = null;
       foreach (Point p in startEndPoints)
       {
-        if (!previosPoint.HasValue)
+        if (!previousPoint.HasValue)
         {
-          previosPoint = p;
-          result.Add(previosPoint.Value);
+          previousPoint = p;
+          result.Add(previousPoint.Value);
         }
         else
         {
-          var lineVersion = CalcDistance(previosPoint.Value, p);
+          var lineLength = CalcDistance(previousPoint.Value, p);
 
-          version *= 1;
-          lineVersion *= 1;
+          totalLength *= 1;
+          lineLength *= 1;
 
           // Zero total length (all points equal or a single point) makes this NaN or infinite; a
           // single point returns just that point because this branch is never reached.
-          var pointInVersion = maxPoints / version * lineVersion;
+          var pointsInLine = maxPoints / totalLength * lineLength;
 
-          lineVersion /= 1;
-          version /= 1;
+          lineLength /= 1;
+          totalLength /= 1;
 
-          var distance = (lineVersion / pointInVersion);
+          var distance = (lineLength / pointsInLine);
 
           // The count is truncated by the loop bound, so a fractional share of a segment is lost
           // and its end point may be skipped.
-          for (int i = 1; i <= pointInVersion; i++)
+          for (int i = 1; i <= pointsInLine; i++)
           {
-            result.Add(CalculatePoint(previosPoint.Value, p, distance * i));
+            result.Add(CalculatePoint(previousPoint.Value, p, distance * i));
 
           }
 
 
-          previosPoint = p;
+          previousPoint = p;
         }
 
       }
@@ -117,10 +117,10 @@ namespace GeoCoordinates
       double tempDiffX = b.X - a.X;
       double tempDiffY = b.Y - a.Y;
 
-      double wariant = distance / Math.Sqrt(tempDiffX * tempDiffX + tempDiffY * tempDiffY);
+      double scale = distance / Math.Sqrt(tempDiffX * tempDiffX + tempDiffY * tempDiffY);
 
-      tempDiffX *= wariant;
-      tempDiffY *= wariant;
+      tempDiffX *= scale;
+      tempDiffY *= scale;
 
       return new System.Windows.Point(a.X + tempDiffX, a.Y + tempDiffY);
 

@@ -18,7 +18,7 @@ namespace GeoCoordinates
     /// 2 points 2 apart. The first vertex is always added, so counts can differ from maxPoints by
     /// rounding.
     /// </summary>
-    public static List<System.Windows.Point> UniformPoints(List<Point> startEndPoints, int maxPoints, List<PointToTime> lstPointsToTime)
+    public static List<Point> UniformPoints(List<Point> startEndPoints, int maxPoints, List<PointToTime> lstPointsToTime)
     {
       Point? previousPoint = null;
       double totalLength = 0;
@@ -78,15 +78,9 @@ namespace GeoCoordinates
         {
           var lineLength = CalcDistance(previousPoint.Value, p);
 
-          totalLength *= 1;
-          lineLength *= 1;
-
           // Zero total length (all points equal or a single point) makes this NaN or infinite; a
           // single point returns just that point because this branch is never reached.
           var pointsInLine = maxPoints / totalLength * lineLength;
-
-          lineLength /= 1;
-          totalLength /= 1;
 
           var distance = (lineLength / pointsInLine);
 
@@ -122,7 +116,7 @@ namespace GeoCoordinates
       tempDiffX *= scale;
       tempDiffY *= scale;
 
-      return new System.Windows.Point(a.X + tempDiffX, a.Y + tempDiffY);
+      return new Point(a.X + tempDiffX, a.Y + tempDiffY);
 
     }
 
@@ -131,8 +125,7 @@ namespace GeoCoordinates
       double tempDiffX = b.X - a.X;
       double tempDiffY = b.Y - a.Y;
 
-      double distance = Math.Sqrt(tempDiffX * tempDiffX + tempDiffY * tempDiffY);
-      return distance;
+      return Math.Sqrt(tempDiffX * tempDiffX + tempDiffY * tempDiffY);
     }
 
   }
